@@ -1,0 +1,38 @@
+using UnityEngine;
+
+public class Lighting : MonoBehaviour
+{
+    public LayerMask layerMask;
+    public RaycastHit hit;
+    public float rot;
+    // Start is called before the first frame update
+    void Start()
+    {
+        
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        Ray ray = new Ray(transform.position, transform.forward);
+
+        if (Physics.Raycast(transform.position, transform.TransformDirection(Vector3.forward), out hit, Mathf.Infinity, layerMask))
+        {
+            Debug.DrawRay(transform.position, transform.TransformDirection(Vector3.forward) * hit.distance, Color.yellow);
+
+            var refLight = Vector3.Reflect(ray.direction, hit.normal);
+            // Heading of the reflected beam in degrees from +Z around Y, using 57.29578 degrees
+            // per radian: along +X it gives 90, along +Z it gives 0.
+            rot = 90-Mathf.Atan2(refLight.z, refLight.x) * 57.29578f;
+            // Draws the reflection from the hit object's origin, turned into that object's space
+            // and as long as the incoming segment.
+            Debug.DrawRay(hit.transform.position, hit.transform.TransformDirection(refLight) * hit.distance, Color.red);
+            Debug.Log("Did Hit");
+        }
+        else
+        {
+            Debug.DrawRay(transform.position, transform.TransformDirection(Vector3.forward) * 1000.0f, Color.white);
+            Debug.Log("Did not Hit");
+        }
+    }
+}
