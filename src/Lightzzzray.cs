@@ -91,7 +91,7 @@ public class Lightzzzray : MonoBehaviour
                         else
                         {
                             Debug.DrawRay(hitFour.point, hitFour.transform.TransformDirection(refLightFour) * 100f, Color.red);
-                            finalHit.transform.gameObject.GetComponent<FinalMirror>().isShone = false;
+                            FindObjectOfType<FinalMirror>().isShone = false;
                         }
                     }
                     else

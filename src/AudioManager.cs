@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class AudioManager : MonoBehaviour
+{
+    public AudioClip manaWell;
+    public AudioClip pickedUpSFX;
+}

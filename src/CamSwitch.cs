@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class CamSwitch : MonoBehaviour
+{
+    public float mana;
+}
