@@ -13,8 +13,7 @@ public static class Level
         Host.Clear();
         GameObject playerOne = Player("Player One", 50, "PlayerOneCamera");
         GameObject playerTwo = Player("Player Two", 0, "Untagged");
-        var rewindCam = new GameObject("Rewind Camera");
-        rewindCam.transform.parent = playerOne.transform;
+        GameObject rewindCam = Child("Rewind Camera", playerOne, 1.6f, 0);
         rewindCam.SetActive(false);
         playerOne.AddComponent<FPC>().rewindCam = rewindCam;
 

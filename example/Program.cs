@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Reflection;
@@ -112,11 +113,17 @@ public static class Program
         foreach (Component component in target.GetComponents<Component>().Where(c => !(c is Transform)))
         {
             Console.WriteLine("  " + component.GetType().Name);
-            foreach (FieldInfo field in component.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
+            foreach (string field in Fields(component))
             {
-                Console.WriteLine("    " + field.Name + " = " + Text(field.GetValue(component)));
+                Console.WriteLine("    " + field);
             }
         }
+    }
+
+    static IEnumerable<string> Fields(object owner)
+    {
+        return owner.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance)
+            .Select(field => field.Name + " = " + Text(field.GetValue(owner)));
     }
 
     static string Text(object value)
@@ -124,6 +131,10 @@ public static class Program
         if (value is IEnumerable list && !(value is string))
         {
             return "[" + string.Join(", ", list.Cast<object>().Select(Text)) + "]";
+        }
+        if (value is ScriptableObject asset)
+        {
+            return asset.GetType().Name + " { " + string.Join(", ", Fields(asset)) + " }";
         }
         return value == null ? "null" : value.ToString();
     }

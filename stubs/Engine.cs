@@ -86,15 +86,26 @@ namespace UnityEngine
         public static Resolution[] resolutions => new[] { Mode(1280, 720, 60), Mode(1920, 1080, 60), Mode(1920, 1080, 144), Mode(2560, 1440, 144) };
         public static int width { get; private set; } = 1920;
         public static int height { get; private set; } = 1080;
-        public static bool fullScreen { get; set; } = true;
+        static bool full = true;
+
         public static Resolution currentResolution => Mode(width, height, refreshRate);
+
+        public static bool fullScreen
+        {
+            get { return full; }
+            set
+            {
+                full = value;
+                Console.WriteLine("display " + currentResolution + ", full screen " + full);
+            }
+        }
 
         public static void SetResolution(int width, int height, bool fullscreen, int preferredRefreshRate)
         {
             Screen.width = width;
             Screen.height = height;
-            fullScreen = fullscreen;
             refreshRate = preferredRefreshRate;
+            fullScreen = fullscreen;
         }
 
         static Resolution Mode(int width, int height, int refreshRate)
@@ -110,6 +121,7 @@ namespace UnityEngine
         public static void SetQualityLevel(int index)
         {
             level = index;
+            Console.WriteLine("quality level " + level);
         }
 
         public static int GetQualityLevel()

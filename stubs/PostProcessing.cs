@@ -14,6 +14,11 @@ namespace UnityEngine.Rendering.PostProcessing
             overrideState = true;
             value = x;
         }
+
+        public override string ToString()
+        {
+            return value + (overrideState ? " (overridden)" : "");
+        }
     }
 
     public class BoolParameter : ParameterOverride<bool>
