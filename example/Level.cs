@@ -24,7 +24,7 @@ public static class Level
         Rewinds(playerOne);
         Lights();
 
-        var settings = Make("Settings Menu", 0, -50, 0);
+        GameObject settings = Make("Settings Menu", 0, -50, 0);
         settings.AddComponent<SettingsMenu>().RESDropdown = settings.AddComponent<TMP_Dropdown>();
         Make("Contrast", 0, -60, 0).AddComponent<Test>();
         GameObject intro = Make("Intro Camera", 0, 60, -10);
