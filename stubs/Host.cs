@@ -182,7 +182,7 @@ namespace UnityEngine
             if (!behaviour.started)
             {
                 behaviour.started = true;
-                Call(behaviour, "Start", args: new object[0]);
+                Call(behaviour, "Start", new object[0]);
             }
             if (message != "Start")
             {
