@@ -155,9 +155,9 @@ namespace UnityEngine
 
         static void SendAll(string message)
         {
-            foreach (MonoBehaviour behaviour in scene.ToArray().SelectMany(g => g.components.OfType<MonoBehaviour>()).ToArray())
+            foreach (GameObject target in scene.ToArray())
             {
-                Send(behaviour, message);
+                SendTo(target, message);
             }
         }
 
