@@ -178,7 +178,7 @@ public static class Level
         Mirror("Mirror Two", 10, 200, 10, -45, "Mirror");
         Mirror("Final Mirror", 10, 200, 20, 135, "FinalMirror").AddComponent<ShowcaseScene>();
 
-        // The four-mirror beam, one layer a stage (8 to 12), laid along the path that its casts take.
+        // The four-mirror beam, one layer a stage (8 to 12): along +Z, turned to -X, +Z, +X, then +Z.
         Host.AddResource("LightLine", new GameObject("LightLine"));
         Lightzzzray beam = Make("Beam Source", 0, 300, 0).AddComponent<Lightzzzray>();
         beam.firstMirror = 1 << 8;
@@ -186,11 +186,11 @@ public static class Level
         beam.thirdMirror = 1 << 10;
         beam.fourthMirror = 1 << 11;
         beam.finalMirror = 1 << 12;
-        Mirror("Beam Mirror 1", 0, 300, 10, 30, "Mirror", 8);
-        Mirror("Beam Mirror 2", -10, 300, 10, 70, "Mirror", 9);
-        Mirror("Beam Mirror 3", -10, 300, 20, -30, "Mirror", 10);
-        Mirror("Beam Mirror 4", -6.47f, 300, 29.34f, 50, "Mirror", 11);
-        Mirror("Beam Final Mirror", -6.5f, 300, 40, 0, "Untagged", 12).AddComponent<FinalMirror>();
+        Mirror("Beam Mirror 1", 0, 300, 10, 45, "Mirror", 8);
+        Mirror("Beam Mirror 2", -10, 300, 10, 45, "Mirror", 9);
+        Mirror("Beam Mirror 3", -10, 300, 20, 135, "Mirror", 10);
+        Mirror("Beam Mirror 4", 0, 300, 20, 135, "Mirror", 11);
+        Mirror("Beam Final Mirror", 0, 300, 30, 0, "Untagged", 12).AddComponent<FinalMirror>();
 
         // The lighting chain: the first node is lit and aims at the second.
         LightingBase first = Make("Node One", 0, 400, 0).AddComponent<LightingBase>();
@@ -209,7 +209,6 @@ public static class Level
         preview.AddComponent<FkOffLightRay>().layermask = 1;
         LightingTwo two = preview.AddComponent<LightingTwo>();
         two.layerMaskArray = new LayerMask[] { 1 };
-        two.hitArray = new RaycastHit[1];
         Mirror("Preview Mirror", 0, 500, 10, 135, "Mirror");
     }
 }

@@ -45,8 +45,8 @@ public class FkOffLightRay : MonoBehaviour
             Vector3 dir = Vector3.Reflect(ray.direction, hit.normal);
             Debug.DrawRay(hit.point, dir * 100.0f, Color.white);
 
-            // Repeats the source cast and overwrites hit, which ReflectedRayAgain then reads.
-            if (Physics.Raycast(transform.position, transform.TransformDirection(Vector3.forward), out hit, Mathf.Infinity, layermask))
+            // Casts along the reflection and overwrites hit, which ReflectedRayAgain then reads.
+            if (Physics.Raycast(hit.point, dir, out hit, Mathf.Infinity, layermask))
             {
                 ReflectedRayAgain();
             }

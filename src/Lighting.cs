@@ -24,9 +24,8 @@ public class Lighting : MonoBehaviour
             // Heading of the reflected beam in degrees from +Z around Y, using 57.29578 degrees
             // per radian: along +X it gives 90, along +Z it gives 0.
             rot = 90-Mathf.Atan2(refLight.z, refLight.x) * 57.29578f;
-            // Draws the reflection from the hit object's origin, turned into that object's space
-            // and as long as the incoming segment.
-            Debug.DrawRay(hit.transform.position, hit.transform.TransformDirection(refLight) * hit.distance, Color.red);
+            // Draws the reflection from the hit point, as long as the incoming segment.
+            Debug.DrawRay(hit.point, refLight * hit.distance, Color.red);
             Debug.Log("Did Hit");
         }
         else

@@ -42,11 +42,15 @@ public class LightingBase : MonoBehaviour
             // isShone.
             if (Physics.Raycast(transform.position, transform.TransformDirection(Vector3.forward), out hit, Mathf.Infinity, layerMask) && isShone)
             {
-                // A hit on some other object leaves the target's state unchanged.
+                // A hit on some other object blocks the beam and clears the target's isShone.
                 if (hit.transform.gameObject.name == targetName) 
                 {
                     Debug.DrawRay(transform.position, transform.TransformDirection(Vector3.forward) * hit.distance, Color.yellow);
                     hitTarget.GetComponent<LightingBase>().isShone = true;
+                }
+                else
+                {
+                    hitTarget.GetComponent<LightingBase>().isShone = false;
                 }
             }
             else

@@ -53,13 +53,12 @@ public class Lightzzzray : MonoBehaviour
             Instantiate(liner, transform.position, transform.rotation);
             
             // Scaling the direction by 100 does not change the range, which is infinite; the cast
-            // starts at the mirror's origin.
-            if(Physics.Raycast(hitOne.transform.position, hitOne.transform.TransformDirection(refLightOne)* 100f, out hitTwo, Mathf.Infinity, secondMirror))
+            // starts at the hit point.
+            if(Physics.Raycast(hitOne.point, refLightOne * 100f, out hitTwo, Mathf.Infinity, secondMirror))
             {
-                Debug.DrawRay(hitOne.point, hitOne.transform.TransformDirection(refLightOne) *hitTwo.distance , Color.yellow);
-                // The next reflection uses the first mirror's forward axis as the incoming
-                // direction.
-                rayTwo = new Ray(hitOne.point, hitOne.transform.forward);
+                Debug.DrawRay(hitOne.point, refLightOne *hitTwo.distance , Color.yellow);
+                // The next reflection uses the reflected beam as the incoming direction.
+                rayTwo = new Ray(hitOne.point, refLightOne);
 
                 var refLightTwo = Vector3.Reflect(rayTwo.direction, hitTwo.normal);
 
@@ -67,51 +66,55 @@ public class Lightzzzray : MonoBehaviour
                 Instantiate(liner, hitOne.transform.position, hitOne.transform.rotation);
 
                 // Later bounces start at the hit point; yellow marks a hit, red a miss.
-                if(Physics.Raycast(hitTwo.point, hitTwo.transform.TransformDirection(refLightTwo) * 100f, out hitThree, Mathf.Infinity, thirdMirror))
+                if(Physics.Raycast(hitTwo.point, refLightTwo * 100f, out hitThree, Mathf.Infinity, thirdMirror))
                 {
-                    Debug.DrawRay(hitTwo.point, hitTwo.transform.TransformDirection(refLightTwo) *100f, Color.yellow);
-                    rayThree = new Ray(hitTwo.point, hitTwo.transform.forward);
+                    Debug.DrawRay(hitTwo.point, refLightTwo *100f, Color.yellow);
+                    rayThree = new Ray(hitTwo.point, refLightTwo);
 
                     var refLightThree = Vector3.Reflect(rayThree.direction, hitThree.normal);
 
-                    if(Physics.Raycast(hitThree.point, hitThree.transform.TransformDirection(refLightThree) * 100f, out hitFour, Mathf.Infinity, fourthMirror))
+                    if(Physics.Raycast(hitThree.point, refLightThree * 100f, out hitFour, Mathf.Infinity, fourthMirror))
                     {
-                        Debug.DrawRay(hitThree.point, hitThree.transform.TransformDirection(refLightThree) * 100f, Color.yellow);
-                        rayFour = new Ray(hitThree.point, hitThree.transform.forward);
+                        Debug.DrawRay(hitThree.point, refLightThree * 100f, Color.yellow);
+                        rayFour = new Ray(hitThree.point, refLightThree);
 
                         var refLightFour = Vector3.Reflect(rayFour.direction, hitFour.normal);
 
-                        if(Physics.Raycast(hitFour.point, hitFour.transform.TransformDirection(refLightFour) * 100f, out finalHit, Mathf.Infinity, finalMirror))
+                        if(Physics.Raycast(hitFour.point, refLightFour * 100f, out finalHit, Mathf.Infinity, finalMirror))
                         {
-                            Debug.DrawRay(hitFour.point, hitFour.transform.TransformDirection(refLightFour) * 100f, Color.yellow);
+                            Debug.DrawRay(hitFour.point, refLightFour * 100f, Color.yellow);
                             // The object hit on the finalMirror mask must carry a FinalMirror
                             // component.
                             finalHit.transform.gameObject.GetComponent<FinalMirror>().isShone = true;
                         }
                         else
                         {
-                            Debug.DrawRay(hitFour.point, hitFour.transform.TransformDirection(refLightFour) * 100f, Color.red);
+                            Debug.DrawRay(hitFour.point, refLightFour * 100f, Color.red);
                             FindObjectOfType<FinalMirror>().isShone = false;
                         }
                     }
                     else
                     {
-                        Debug.DrawRay(hitThree.point, hitThree.transform.TransformDirection(refLightThree) * 100f, Color.red);
+                        Debug.DrawRay(hitThree.point, refLightThree * 100f, Color.red);
+                        FindObjectOfType<FinalMirror>().isShone = false;
                     }
                 }
                 else
                 {
-                    Debug.DrawRay(hitTwo.point, hitTwo.transform.TransformDirection(refLightTwo) * 100f, Color.red);
+                    Debug.DrawRay(hitTwo.point, refLightTwo * 100f, Color.red);
+                    FindObjectOfType<FinalMirror>().isShone = false;
                 }
             }
             else
             {
-                Debug.DrawRay(hitOne.point, hitOne.transform.TransformDirection(refLightOne) * 100f, Color.red);
+                Debug.DrawRay(hitOne.point, refLightOne * 100f, Color.red);
+                FindObjectOfType<FinalMirror>().isShone = false;
             }
         }
         else
         {
             Debug.DrawRay(transform.position, transform.TransformDirection(Vector3.forward) * 100.0f, Color.red);
+            FindObjectOfType<FinalMirror>().isShone = false;
         }
     }
 }

@@ -27,9 +27,8 @@ public class LitRayPlease : MonoBehaviour
 
             var refLightOne = Vector3.Reflect(rayOne.direction, hitOne.normal);
             
-            // The reflected segment starts at the mirror's origin, turned into the mirror's space
-            // and as long as the incoming segment.
-            Debug.DrawRay(hitOne.transform.position, hitOne.transform.TransformDirection(refLightOne) * hitOne.distance, Color.yellow);
+            // The reflected segment starts at the hit point and is as long as the incoming segment.
+            Debug.DrawRay(hitOne.point, refLightOne * hitOne.distance, Color.yellow);
         }
         else
         {

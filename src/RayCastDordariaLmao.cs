@@ -45,7 +45,7 @@ public class RayCastDordariaLmao : MonoBehaviour
         lineRenderer = GetComponent<LineRenderer>();
         i = 0;
         goVector = GetComponent<Transform>().position;
-        // Holds the source and up to nine hit points; another hit would index past the end.
+        // Holds the source and up to nine hit points; the trace stops once it is full.
         points = new Vector3[10];
         points[i] = goVector;
         if (Physics.Raycast(transform.position, transform.TransformDirection(Vector3.forward), out RaycastHit hitOne, Mathf.Infinity))
@@ -63,8 +63,8 @@ public class RayCastDordariaLmao : MonoBehaviour
             {
                 Debug.Log("Henlo");
                 // Each bounce casts from the hit object's origin with no layer mask, and the loop
-                // ends only on a miss.
-                if (Physics.Raycast(hitOne.transform.position, inDirection, out hitOne, Mathf.Infinity))
+                // ends on a miss or when points is full.
+                if (i + 1 < points.Length && Physics.Raycast(hitOne.transform.position, inDirection, out hitOne, Mathf.Infinity))
                 {
                     Ray ray1 = new Ray(hitOne.transform.position, inDirection);
                     inDirection = Vector3.Reflect(ray1.direction, hitOne.normal);
@@ -91,8 +91,8 @@ public class RayCastDordariaLmao : MonoBehaviour
                 else
                 {
                     gotHitted = false;
-                    // The extra step on a miss makes i equal the number of points written: the
-                    // source plus every hit.
+                    // The extra step on a miss or a full points makes i equal the number of points
+                    // written: the source plus every hit.
                     i++;
                     Debug.Log(i);
                 }
@@ -109,6 +109,7 @@ public class RayCastDordariaLmao : MonoBehaviour
     {
         seg = i;
         vP = new Vector3[points.Length];
+        lineRenderer.positionCount = seg;
 
         for(int q = 0; q < points.Length; q++)
         {
@@ -119,7 +120,6 @@ public class RayCastDordariaLmao : MonoBehaviour
         {
             float t = (float)p / (float)seg;
 
-            lineRenderer.positionCount = seg;
             lineRenderer.SetPositions(vP);
         }
 

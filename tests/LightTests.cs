@@ -35,6 +35,17 @@ public class LightTests : LevelTest
     }
 
     [Fact]
+    public void LightSwitchBetweenFacingWallsStopsWhenItsPointsAreFull()
+    {
+        Move("Node Two", 0, 200, 5);
+        Move("Barrier", 0, 200, -10);
+        Host.Click(Find("Light Source"));
+
+        Assert.DoesNotContain("Exception", Frames(1));
+        Assert.Equal(10, Get<LineRenderer>("Light Source").positionCount);
+    }
+
+    [Fact]
     public void FourMirrorBeamLightsItsFinalMirror()
     {
         Frames(1);
@@ -52,6 +63,12 @@ public class LightTests : LevelTest
 
         Assert.False(Get<FinalMirror>("Beam Final Mirror").isShone);
         Assert.DoesNotContain("Exception", printed);
+
+        Move("Beam Final Mirror", 0, 300, 30);
+        Frames(1);
+        Move("Beam Mirror 2", -10, 350, 10);
+        Frames(1);
+        Assert.False(Get<FinalMirror>("Beam Final Mirror").isShone);
     }
 
     [Fact]
@@ -63,7 +80,7 @@ public class LightTests : LevelTest
     }
 
     [Fact]
-    public void UnlitOrTurnedAwayNodeDarkensItsTarget()
+    public void UnlitBlockedOrTurnedAwayNodeDarkensItsTarget()
     {
         Frames(1);
         Get<LightingBase>("Node One").isShone = false;
@@ -71,6 +88,11 @@ public class LightTests : LevelTest
         Assert.False(Get<LightingBase>("Node Two").isShone);
 
         Get<LightingBase>("Node One").isShone = true;
+        Frames(1);
+        Move("Barrier", 0, 400, 5);
+        Frames(1);
+        Assert.False(Get<LightingBase>("Node Two").isShone);
+
         Find("Node One").transform.localEulerAngles = new Vector3(0, 180, 0);
         Frames(1);
         Assert.False(Get<LightingBase>("Node Two").isShone);
@@ -82,8 +104,9 @@ public class LightTests : LevelTest
         string printed = Frames(1);
 
         Assert.Contains("Did Hit", printed);
+        Assert.DoesNotContain("Exception", printed);
         Assert.Contains("(0.00, 0.00, 9.86) green", printed);
-        Assert.Equal(2, printed.Split('\n').Count(l => l.EndsWith("(100.00, 0.00, 0.00) white")));
+        Assert.Single(printed.Split('\n'), l => l.EndsWith("(100.00, 0.00, 0.00) white"));
         Assert.Equal(90, Get<Lighting>("Preview Source").rot, 3);
 
         Find("Preview Source").transform.localEulerAngles = new Vector3(0, 90, 0);
