@@ -13,9 +13,9 @@ public class Teleport : MonoBehaviour
 
     private void OnTriggerStay(Collider other)
     {
-        // OnTriggerStay runs per physics step, so the press counts only if a step runs in the
-        // frame the key goes down.
-        if (other.tag == "Player" && Input.GetKeyDown(KeyCode.T))
+        // OnTriggerStay runs per physics step, so it reads the held key rather than the frame it
+        // goes down.
+        if (other.tag == "Player" && Input.GetKey(KeyCode.T))
         {
             IsTeleporting();
         }
