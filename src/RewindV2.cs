@@ -63,7 +63,7 @@ public class RewindV2 : MonoBehaviour
             {
                 reverseCounter--;
             }
-            else
+            else if (!firstRun)
             {
                 // Each reload pairs with t falling from 1 to 0, moving from the newer sample to
                 // the older one.
@@ -77,13 +77,18 @@ public class RewindV2 : MonoBehaviour
             {
                 firstRun = false;
                 Debug.Log("First run");
+                reverseCounter = keyframe;
                 RestorePositions();
             }
 
             // With keyframe 5 and reverseCounter 3, t is 0.6.
             float t = reverseCounter / (float)keyframe;
-            player.transform.position = Vector3.Lerp(previousPosition, currentPosition, t);
-            player.transform.localEulerAngles = Vector3.Lerp(previousRotation, currentRotation, t);
+            // A rewind that RestorePositions has just ended leaves the player where it is.
+            if (isReversing)
+            {
+                player.transform.position = Vector3.Lerp(previousPosition, currentPosition, t);
+                player.transform.localEulerAngles = Vector3.Lerp(previousRotation, currentRotation, t);
+            }
         }
 
         // Caps history at 128 samples by dropping the oldest, at index 0.
@@ -105,9 +110,8 @@ public class RewindV2 : MonoBehaviour
             previousPosition = (keyframes[previousIndex] as Keyframe).position;
             currentRotation = (keyframes[currentIndex] as Keyframe).rotation;
             previousRotation = (keyframes[previousIndex] as Keyframe).rotation;
-            // The higher index is removed first so previousIndex still points at the right entry.
+            // Only the newer sample is removed; the older one is the newer end of the next pair.
             keyframes.RemoveAt(currentIndex);
-            keyframes.RemoveAt(previousIndex);
         }
         else
         {

@@ -64,14 +64,17 @@ public class RewindTests : LevelTest
         Assert.True(rewindCam.activeSelf);
         Assert.Equal(Find("Player One").transform.position, Find("RewindThang(Clone)").transform.position);
 
+        // Samples at x = 0.6, 1.2 ... 3.0; each segment between two of them takes six steps.
         Frames(1);
+        Assert.Equal(3, Find("Player One").transform.position.x, 3);
+        Frames(11);
         Assert.Equal(1.8f, Find("Player One").transform.position.x, 3);
-        Frames(5);
-        Assert.Equal(1.2f, Find("Player One").transform.position.x, 3);
+        Frames(12);
         Assert.True(Get<RewindV2>("Rewind V2").isReversing);
         Frames(1);
         Assert.False(Get<RewindV2>("Rewind V2").isReversing);
         Assert.False(rewindCam.activeSelf);
+        Assert.Equal(0.6f, Find("Player One").transform.position.x, 3);
     }
 
     [Fact]
