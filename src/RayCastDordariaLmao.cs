@@ -91,8 +91,8 @@ public class RayCastDordariaLmao : MonoBehaviour
                 else
                 {
                     gotHitted = false;
-                    // The extra step on a miss or a full points makes i equal the number of points
-                    // written: the source plus every hit.
+                    // The extra step on a miss, or once points is full, makes i equal the number of
+                    // points written: the source plus every hit.
                     i++;
                     Debug.Log(i);
                 }
