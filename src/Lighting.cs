@@ -21,9 +21,9 @@ public class Lighting : MonoBehaviour
             Debug.DrawRay(transform.position, transform.TransformDirection(Vector3.forward) * hit.distance, Color.yellow);
 
             var refLight = Vector3.Reflect(ray.direction, hit.normal);
-            // Heading of the reflected beam in degrees from +Z around Y, using 57.29578 degrees
-            // per radian: along +X it gives 90, along +Z it gives 0.
-            rot = 90-Mathf.Atan2(refLight.z, refLight.x) * 57.29578f;
+            // Heading of the reflected beam in degrees from +Z around Y: along +X it gives 90, along
+            // +Z it gives 0.
+            rot = 90-Mathf.Atan2(refLight.z, refLight.x) * Mathf.Rad2Deg;
             // Draws the reflection from the hit point, as long as the incoming segment.
             Debug.DrawRay(hit.point, refLight * hit.distance, Color.red);
             Debug.Log("Did Hit");
