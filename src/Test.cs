@@ -6,22 +6,22 @@ public class Test : MonoBehaviour
     PostProcessVolume m_Volume;
 
 
-    ColorGrading m_Vignette;
+    ColorGrading m_ColorGrading;
     void Start()
     {
         // Builds a color grading override at runtime, applied through a priority 100 volume on
         // this object's layer.
-        m_Vignette = ScriptableObject.CreateInstance<ColorGrading>();
-        m_Vignette.enabled.Override(true);
-        m_Vignette.contrast.Override(-100);
+        m_ColorGrading = ScriptableObject.CreateInstance<ColorGrading>();
+        m_ColorGrading.enabled.Override(true);
+        m_ColorGrading.contrast.Override(-100);
 
-        m_Volume = PostProcessManager.instance.QuickVolume(gameObject.layer, 100f, m_Vignette);
+        m_Volume = PostProcessManager.instance.QuickVolume(gameObject.layer, 100f, m_ColorGrading);
     }
 
     private void Update()
     {
         // Contrast follows the sine of unscaled real time, swinging between -1 and 1.
-        m_Vignette.contrast.value = Mathf.Sin(Time.realtimeSinceStartup);
+        m_ColorGrading.contrast.value = Mathf.Sin(Time.realtimeSinceStartup);
     }
 
     private void OnDestroy()
