@@ -3,7 +3,7 @@ using UnityEngine;
 public class PickUpStuff : MonoBehaviour
 {
     //player assignments
-    ObjectFloater[] objF;
+    ObjectFloater[] floaters;
     [Header("Ref Scripts / People")]
     public Outline outline;
     public GameObject player;
@@ -47,7 +47,7 @@ public class PickUpStuff : MonoBehaviour
 
         foundObjectToSpawn = (GameObject)Resources.Load(gameObjectToFind);
         // Floaters are gathered only once, so any created later are not paused on pickup.
-        objF = FindObjectsOfType<ObjectFloater>();
+        floaters = FindObjectsOfType<ObjectFloater>();
         AS = GetComponent<AudioSource>();
         AM = FindObjectOfType<AudioManager>();
     }
@@ -86,9 +86,9 @@ public class PickUpStuff : MonoBehaviour
         // it.
         if (Input.GetMouseButtonDown(2) && GetComponent<ObjectFloater>() != null)
         {
-            foreach (ObjectFloater OF in objF)
+            foreach (ObjectFloater floater in floaters)
             {
-                OF.enabled = true;
+                floater.enabled = true;
             }
         }
     }
@@ -117,9 +117,9 @@ public class PickUpStuff : MonoBehaviour
             player.GetComponent<PlayerController>().canChild = true;
             AS.PlayOneShot(AM.pickedUpSFX);
 
-            foreach (ObjectFloater OF in objF)
+            foreach (ObjectFloater floater in floaters)
             {
-                OF.enabled = false;
+                floater.enabled = false;
             }
 
             if (isPast == false)
@@ -149,8 +149,7 @@ public class PickUpStuff : MonoBehaviour
 
                 // This is copied after this item's tilt is set, so both held items face the same
                 // way.
-                Quaternion rot = transform.rotation;
-                otherItem.transform.rotation = rot;
+                otherItem.transform.rotation = transform.rotation;
 
             }
 
