@@ -118,8 +118,6 @@ public class RayCastDordariaLmao : MonoBehaviour
 
         for (int p = 0; p < seg; p++)
         {
-            float t = (float)p / (float)seg;
-
             lineRenderer.SetPositions(vP);
         }
 
