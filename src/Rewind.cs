@@ -38,7 +38,7 @@ public class Rewind : MonoBehaviour
     {
         if(isRewinding == true)
         {
-            Rewindd();
+            RewindStep();
         }
         else
         {
@@ -46,7 +46,7 @@ public class Rewind : MonoBehaviour
         }
     }
 
-    private void Rewindd()
+    private void RewindStep()
     {
         if (pointsofTime.Count > 0)
         {
